@@ -8,6 +8,7 @@ public class LoadingGame1 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        LoadNext();
     }
 
     public void LoadNext()

@@ -58,7 +58,7 @@ public class StarsTime : MonoBehaviour
                 time_star1.gameObject.SetActive(true);
                 time_star2.gameObject.SetActive(true);
                 time_star3.gameObject.SetActive(true);
-                mySelectShooter.ShootersUnlock();
+                ClockShooterUnlock();
                 ObscuredPrefs.SetInt("ThreeStarsAchievement", 1);
                 ObscuredPrefs.Save();
             }
