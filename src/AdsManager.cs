@@ -99,6 +99,7 @@ public class AdsManager : MonoBehaviour
         // The SDK is initialized before NoAdsCheck, so the first banner and interstitial requests
         // always come after initialization.
         MobileAds.Initialize(appId);
+        rewardBasedVideo = RewardBasedVideoAd.Instance;
 
         NoAdsCheck();
 
@@ -193,8 +194,8 @@ public class AdsManager : MonoBehaviour
 
     /// <summary>
     /// Unlike the banner and interstitial, the ad unit ID is passed to LoadAd here rather than to a
-    /// constructor. This method works on the existing rewardBasedVideo field and does not create a
-    /// new object.
+    /// constructor. This method works on the rewardBasedVideo object that Start takes from the ad
+    /// service and does not create a new one.
     /// </summary>
     public void RequestRewardBasedVideo()
     {

@@ -100,13 +100,13 @@ using CodeStage.AntiCheat.ObscuredTypes;
             }            
         }
 
-        // Level 14 resumes at the speed stored under "TimeSpeed": 25 gives 0.25, 125 gives 1.25,
+        // Level 14 resumes at the speed stored under "TimeSpeed": 75 gives 0.75, 125 gives 1.25,
         // 222 gives 2, and any other value gives 1. Every other level always resumes at 1.
         if (myLevelManager.lvl == 14)
         {
-            if (ObscuredPrefs.GetInt("TimeSpeed") == 25)
+            if (ObscuredPrefs.GetInt("TimeSpeed") == 75)
             {
-                Time.timeScale = .25f;
+                Time.timeScale = .75f;
             }
             else if (ObscuredPrefs.GetInt("TimeSpeed") == 125)
             {
