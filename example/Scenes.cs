@@ -111,7 +111,7 @@ public static class Scenes
         Engine.Hidden(miss, "gameOverText");
         pause.gameOverPopup = miss.gameOverText;
         pause.newHighScorePopup = score.newHighscorePopup;
-        score.oneExtraLife = Prefab("POWERUP-EXTRA-LIFE", "PowerUp", typeof(ExtraLife));
+        score.oneExtraLife = Prefab("POWERUP-EXTRA-LIFE", "Untagged", typeof(ExtraLife));
         score.oneExtraLife.GetComponent<ExtraLife>().livesToGive = 1;
         score.Portal = Prefab("Portal", "Untagged", typeof(PortalWarp));
         score.volcanoPortal = Prefab("volcanoPortal", "Untagged", typeof(PortalVolcano));
@@ -177,7 +177,7 @@ public static class Scenes
         score.maxPaperBalls = 3;
         Engine.Hidden(score, "hotStreakObj", "penguin0");
         score.levelKey = Prefab("levelKey", "Untagged", typeof(LvlKey));
-        score.oneExtraLife = Prefab("oneExtraLife", "PowerUp", typeof(ExtraLife_BonusLvl));
+        score.oneExtraLife = Prefab("oneExtraLife", "Untagged", typeof(ExtraLife_BonusLvl));
         score.oneExtraLife.GetComponent<ExtraLife_BonusLvl>().livesToGive = 1;
         MissAndDestroy_BonusLvl miss = Add<MissAndDestroy_BonusLvl>("DestroyWall");
         Engine.Hidden(miss, "gameOverText");
@@ -229,7 +229,6 @@ public static class Scenes
     static T Pickup<T>(string name) where T : Component, new()
     {
         T pickup = Add<T>(name);
-        pickup.gameObject.tag = "PowerUp";
         pickup.gameObject.AddComponent<Rigidbody2D>();
         return pickup;
     }

@@ -37,11 +37,11 @@ namespace UnityEngine
         public static bool HasQuit => quit;
         public static IDictionary<string, object> Prefs => ObscuredPrefs.Values;
 
-        // A fresh start: no objects, no time passed, prefs read again from PREFS_FILE.
+        // A fresh start: no objects, no time passed, prefs read again from PREFS_FILE, nobody signed
+        // in to the game services.
         public static void Reset(int seed)
         {
-            foreach (GameObject g in world) g.destroyed = true;
-            world.Clear();
+            foreach (GameObject g in world.ToArray()) DestroyNow(g);
             coroutines.Clear();
             doomed.Clear();
             pendingScene = null;
@@ -52,6 +52,7 @@ namespace UnityEngine
             random = new System.Random(seed);
             quit = false;
             ObscuredPrefs.Forget();
+            NPBinding.GameServices.Forget();
         }
 
         public static void Print(string kind, string text) => Out.WriteLine("[" + kind + "] " + text);

@@ -22,6 +22,12 @@ namespace VoxelBusters.NativePlugins
 
         public bool IsAvailable() => true;
 
+        internal void Forget()
+        {
+            best.Clear();
+            LocalUser.IsAuthenticated = false;
+        }
+
         public void ReportScore(string leaderboardID, long score, Action<bool, string> onCompletion)
         {
             if (!LocalUser.IsAuthenticated)
@@ -43,7 +49,7 @@ namespace VoxelBusters.NativePlugins
     public class LocalUser
     {
         public string Name => "Local Player";
-        public bool IsAuthenticated { get; private set; }
+        public bool IsAuthenticated { get; internal set; }
 
         public void Authenticate(Action<bool, string> onCompletion)
         {

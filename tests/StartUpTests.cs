@@ -1,5 +1,6 @@
-using System.Linq;
+using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
+using UnityEngine.Video;
 using Xunit;
 
 public class StartUpTests : GameTest
@@ -13,8 +14,30 @@ public class StartUpTests : GameTest
         Assert.Contains("[scene] _splash2", Lines);
         Assert.Contains("[sound] introMusic", Lines);
         Run("load 0", "wait 1");
-        Assert.Single(Engine.Live.Where(g => g.GetComponent<AdsManager>() != null));
+        Assert.Single(Engine.Live, g => g.GetComponent<AdsManager>() != null);
+        Assert.Single(Engine.Live, g => g.GetComponent<IAPManager>() != null);
         Assert.Single(GameObject.FindGameObjectsWithTag("Music"));
         Assert.Equal(Find<SceneFader>(), SceneFader.instance);
+    }
+
+    [Fact]
+    public void IntroMusicStaysSilentWhenMuted()
+    {
+        ObscuredPrefs.SetInt("introMuted", 1);
+        Run("wait 1");
+        Assert.DoesNotContain("[sound] introMusic", Lines);
+    }
+
+    [Fact]
+    public void SplashVideoIsPreparedShownAndPlayedToItsEnd()
+    {
+        Run("load _splash1");
+        PlayVideo video = Find<PlayVideo>();
+        Assert.Contains("[log] Done Preparing Video", Lines);
+        Assert.NotNull(video.image.texture);
+        Assert.True(video.GetComponent<VideoPlayer>().isPlaying);
+        Run("wait 3.1");
+        Assert.Contains("[log] Done Playing Video", Lines);
+        Assert.Contains("[warning] Video Time: 2", Lines);
     }
 }
