@@ -31,12 +31,13 @@ public class StartUpTests : GameTest
     [Fact]
     public void SplashVideoIsPreparedShownAndPlayedToItsEnd()
     {
-        Run("load _splash1");
+        Run("load _splash1", "wait 0.1");
         PlayVideo video = Find<PlayVideo>();
         Assert.Contains("[log] Done Preparing Video", Lines);
         Assert.NotNull(video.image.texture);
         Assert.True(video.GetComponent<VideoPlayer>().isPlaying);
         Run("wait 3.1");
+        Assert.Equal("_splash1", Scene);
         Assert.Contains("[log] Done Playing Video", Lines);
         Assert.Contains("[warning] Video Time: 2", Lines);
     }
