@@ -258,7 +258,10 @@ public class PlayTests : GameTest
         Play("lvl_01_main");
         Run("enter RimShotTrigger1 PaperBall", "enter Score PaperBall", "enter RimShotTrigger2 PaperBall");
         Assert.Equal(0, Pref("RollUpRim"));
-        Run("enter RimShotTrigger1 PaperBall");
+        Run("enter Score PaperBall", "enter RimShotTrigger1 PaperBall", "enter RimShotTrigger2 PaperBall");
+        Assert.Equal(1, Pref("RollUpRim"));
+        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("RollUpRim", 0);
+        Run("enter Score PaperBall", "enter RimShotTrigger2 PaperBall", "enter RimShotTrigger1 PaperBall");
         Assert.Equal(1, Pref("RollUpRim"));
     }
 
