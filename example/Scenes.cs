@@ -94,10 +94,7 @@ public static class Scenes
     static void Level(int level)
     {
         PauseScreen pause = Shooters(level, 0);
-        GameObject can = new GameObject("TrashCan");
-        can.AddComponent<Rigidbody2D>();
-        Can(can.AddComponent<TrashCanController>());
-        Score score = can.AddComponent<Score>();
+        Score score = Can(typeof(TrashCanController)).AddComponent<Score>();
         score.paperValue = 1;
         score.maxPaperBalls = 3;
         score.goldenballValue = 3;
@@ -169,10 +166,7 @@ public static class Scenes
     static void BonusLevel(int level)
     {
         PauseScreen pause = Shooters(level, 1);
-        GameObject can = new GameObject("TrashCan");
-        can.AddComponent<Rigidbody2D>();
-        Can(can.AddComponent<TrashCanController_BonusLvl>());
-        Score_BonusLvl score = can.AddComponent<Score_BonusLvl>();
+        Score_BonusLvl score = Can(typeof(TrashCanController_BonusLvl)).AddComponent<Score_BonusLvl>();
         score.paperValue = 1;
         score.maxPaperBalls = 3;
         Engine.Hidden(score, "hotStreakObj", "penguin0");
@@ -214,16 +208,20 @@ public static class Scenes
         return pause;
     }
 
-    static void Can(Component controller)
+    // The trash can, moving between its two end points, with the level's scoring trigger added to it.
+    static GameObject Can(Type type)
     {
+        GameObject can = new GameObject("TrashCan");
+        can.AddComponent<Rigidbody2D>();
+        Component controller = can.AddComponent(type);
         GameObject left = new GameObject("leftPoint");
         left.transform.position = new Vector3(-2f, 0f, 0f);
         GameObject right = new GameObject("rightPoint");
         right.transform.position = new Vector3(2f, 0f, 0f);
-        Type type = controller.GetType();
         type.GetField("leftPoint").SetValue(controller, left.transform);
         type.GetField("rightPoint").SetValue(controller, right.transform);
         type.GetField("moveSpeed").SetValue(controller, 1.5f);
+        return can;
     }
 
     static T Pickup<T>(string name) where T : Component, new()

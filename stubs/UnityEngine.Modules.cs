@@ -91,12 +91,13 @@ namespace UnityEngine.Video
         public VideoClip clip;
         int preparedAfter = int.MaxValue;
         float startedAt = -1f;
+        Texture frames;
 
         public void EnableAudioTrack(ushort trackIndex, bool enabled) { }
         public void SetTargetAudioSource(ushort trackIndex, AudioSource source) { }
         public void Prepare() => preparedAfter = Engine.frame;
         public bool isPrepared => Engine.frame > preparedAfter;
-        public Texture texture => isPrepared ? new Texture { name = clip?.name } : null;
+        public Texture texture => !isPrepared ? null : frames ?? (frames = new Texture { name = clip?.name });
         public double time => startedAt < 0f ? 0.0 : Engine.realtime - startedAt;
         public bool isPlaying => startedAt >= 0f && clip != null && time < clip.length;
 

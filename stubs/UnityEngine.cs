@@ -213,11 +213,11 @@ namespace UnityEngine
 
         public bool isPlaying => playing && (loop || Engine.realtime < end);
 
-        public void Play() => Start(clip, name);
+        public void Play() => Begin(clip, name);
 
-        public void PlayOneShot(AudioClip oneShot) => Start(oneShot, name + ": " + oneShot?.name);
+        public void PlayOneShot(AudioClip oneShot) => Begin(oneShot, name + ": " + oneShot?.name);
 
-        void Start(AudioClip sound, string what)
+        void Begin(AudioClip sound, string what)
         {
             playing = true;
             end = Engine.realtime + (sound is null ? Engine.BlankSeconds : sound.length);
