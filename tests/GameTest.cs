@@ -46,7 +46,4 @@ public abstract class GameTest : IDisposable
     protected static int Pref(string key) => ObscuredPrefs.GetInt(key);
     protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     protected static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
-
-    protected static bool Shown(Component holder, string field) =>
-        ((GameObject)holder.GetType().GetField(field).GetValue(holder)).activeSelf;
 }
