@@ -250,6 +250,8 @@ public class PlayTests : GameTest
         Run("enter DoublePoints PaperBall", "enter Score PaperBall");
         Assert.Equal(2769521, Pref("DoublePoints"));
         Assert.Equal("Score: 26", Find<Score>().scoreText.text);
+        Run("enter MissAndDestroy PaperBall", "click OnFireFlames.FlamesOn");
+        Assert.Equal(12345, Pref("OnFireFlames"));
     }
 
     [Fact]

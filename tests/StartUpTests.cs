@@ -14,8 +14,9 @@ public class StartUpTests : GameTest
         Assert.Contains("[scene] _splash2", Lines);
         Assert.Contains("[sound] introMusic", Lines);
         Run("load 0", "wait 1");
-        Assert.Single(Engine.Live, g => g.GetComponent<AdsManager>() != null);
-        Assert.Single(Engine.Live, g => g.GetComponent<IAPManager>() != null);
+        foreach (System.Type kept in new[] { typeof(AdsManager), typeof(IAPManager), typeof(SoundManager), typeof(MakeSingleton), typeof(SceneFader) })
+            Assert.Single(Engine.Live, g => g.GetComponent(kept) != null);
+        Assert.Equal(2, System.Linq.Enumerable.Count(Engine.Live, g => g.GetComponent<DontDestroy>() != null));
         Assert.Single(GameObject.FindGameObjectsWithTag("Music"));
         Assert.Equal(Find<SceneFader>(), SceneFader.instance);
     }
