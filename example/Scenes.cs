@@ -127,16 +127,8 @@ public static class Scenes
         Add<RimShotTrigger2>("RimShotTrigger2");
         Add<RollUpTheRim>("RollUpTheRim");
 
-        GoldenBall golden = Add<GoldenBall>("GoldenBall");
-        golden.gameObject.AddComponent<Rigidbody2D>();
-        Engine.Hidden(golden, "GoldenPopup");
-        golden.gameObject.SetActive(false);
-        Add<GoldBallTrigger>("GoldBallTrigger").GoldenBall = golden.gameObject;
-        UltraBall ultra = Add<UltraBall>("UltraBall");
-        ultra.gameObject.AddComponent<Rigidbody2D>();
-        Engine.Hidden(ultra, "UltraPopup");
-        ultra.gameObject.SetActive(false);
-        Add<UltraBallTrigger>("UltraBallTrigger").UltraBall = ultra.gameObject;
+        Add<GoldBallTrigger>("GoldBallTrigger").GoldenBall = HiddenBall<GoldenBall>("GoldenBall", "GoldenPopup");
+        Add<UltraBallTrigger>("UltraBallTrigger").UltraBall = HiddenBall<UltraBall>("UltraBall", "UltraPopup");
 
         NewHighScore newHighScore = Add<NewHighScore>("NewHighScore");
         newHighScore.GameOverText = miss.gameOverText;
@@ -222,6 +214,15 @@ public static class Scenes
         type.GetField("rightPoint").SetValue(controller, right.transform);
         type.GetField("moveSpeed").SetValue(controller, 1.5f);
         return can;
+    }
+
+    // A ball to collect, hidden until its trigger shows it.
+    static GameObject HiddenBall<T>(string name, string popup) where T : Component, new()
+    {
+        T ball = Pickup<T>(name);
+        Engine.Hidden(ball, popup);
+        ball.gameObject.SetActive(false);
+        return ball.gameObject;
     }
 
     static T Pickup<T>(string name) where T : Component, new()
