@@ -96,10 +96,10 @@ namespace UnityEngine
         }
 
         // Calls a script's message by name, private too; an exception is printed and play goes on.
-        public static bool Send(Component c, string message, params object[] args)
+        static void Send(Component c, string message, params object[] args)
         {
             MethodInfo m = Method(c.GetType(), message, args.Length);
-            if (m is null) return false;
+            if (m is null) return;
             try
             {
                 m.Invoke(c, m.GetParameters().Length == 0 ? null : args);
@@ -108,7 +108,6 @@ namespace UnityEngine
             {
                 Print("error", c.GetType().Name + "." + message + ": " + Describe(e.InnerException));
             }
-            return true;
         }
 
         static string Describe(Exception e) =>
@@ -187,7 +186,7 @@ namespace UnityEngine
                 return;
             }
             if (!(obj is GameObject g)) return;
-            world.Remove(g);
+            world.RemoveAll(o => ReferenceEquals(o, g));
             foreach (Component k in g.components) k.destroyed = true;
             foreach (GameObject child in world.Where(o => ReferenceEquals(o.transform.parent, g.transform)).ToArray()) DestroyNow(child);
         }
@@ -317,11 +316,9 @@ namespace UnityEngine
 
         static void EndOfFrame()
         {
-            foreach (KeyValuePair<Object, float> d in doomed.Where(d => d.Value <= time + 1e-4f).ToArray())
-            {
-                doomed.Remove(d);
-                DestroyNow(d.Key);
-            }
+            KeyValuePair<Object, float>[] due = doomed.Where(d => d.Value <= time + 1e-4f).ToArray();
+            doomed.RemoveAll(d => d.Value <= time + 1e-4f);
+            foreach (KeyValuePair<Object, float> d in due) DestroyNow(d.Key);
             if (pendingScene is null) return;
             object next = pendingScene;
             pendingScene = null;
