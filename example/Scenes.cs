@@ -40,6 +40,7 @@ public static class Scenes
         music.AddComponent<AudioSource>();
         MusicPlayer player = music.AddComponent<MusicPlayer>();
         player.introMusic = Sound("introMusic", true);
+        player.introMusic.transform.parent = music.transform;
         player.clips = new AudioClip[9];
         Add<AdsManager>("AdsManager");
         Add<IAPManager>("IAPManager");
@@ -121,7 +122,7 @@ public static class Scenes
         Add<Sensor1>("Sensor1");
         Add<Sensor2>("Sensor2");
         Add<Sensor3>("Sensor3");
-        Add<CanOnFire>("CanOnFire");
+        Engine.Hidden(Add<CanOnFire>("CanOnFire"), "canFire1Obj");
         Add<OnFireFlames>("OnFireFlames");
         Add<RimShotTrigger1>("RimShotTrigger1");
         Add<RimShotTrigger2>("RimShotTrigger2");
@@ -171,24 +172,39 @@ public static class Scenes
         Add<XClose>("XClose");
     }
 
+    // The nine shooters, as LevelManager names them, and the tags of the balls they throw.
+    static readonly (string, string)[] Balls =
+    {
+        ("paperball", "PaperBall"), ("spitBall", "SpitBall"), ("moonRock", "MoonRockBall"), ("lavaRock", "LavaRockBall"), ("snowBall", "SnowBall"),
+        ("rock", "RockBall"), ("clock", "ClockBall"), ("goldenBall", "GoldenBall"), ("ultraBall", "UltraBall")
+    };
+
     // What every level holds: LevelManager first, so that its Start runs before Score's, then the
-    // shooter, its button and the pause screen.
+    // shooters, their buttons and the pause screen.
     static PauseScreen Shooters(int level, int isBonusLevel)
     {
         LevelManager manager = Add<LevelManager>("LevelManager");
         manager.currentLevel = level;
         manager.isBonusLevel = isBonusLevel;
-        HideWhere(manager, f => !f.StartsWith("paperball") && !f.EndsWith("Img") && !f.EndsWith("Locked"));
-
-        TossPaper toss = Add<TossPaper>("TossPaper");
-        toss.paperPrefab = Prefab("PaperBall", "PaperBall", typeof(PaperBall), typeof(Collider2D)).GetComponent<Rigidbody2D>();
-        toss.paperPrefab2 = Prefab("FireBall", "PaperBall", typeof(PaperBall), typeof(Collider2D)).GetComponent<Rigidbody2D>();
-        RotateShooter arrow = Add<RotateShooter>("Arrow");
-        GameObject arrowEnd = new GameObject("arrowEnd");
-        arrowEnd.transform.parent = arrow.transform;
-        arrowEnd.transform.localPosition = new Vector3(0f, 1f, 0f);
-        toss.arrowEnd = arrowEnd.transform;
-        Add<TapButton>("TapButton");
+        HideWhere(manager, f => f.EndsWith("Selected") && !f.StartsWith("paperball"));
+        // Each shooter is an arrow with its own toss and balls, the paper ball's shown; a tap button
+        // takes the active toss as it starts.
+        foreach ((string name, string ball) in Balls)
+        {
+            RotateShooter arrow = Add<RotateShooter>(name + "Shooter");
+            TossPaper toss = arrow.gameObject.AddComponent<TossPaper>();
+            toss.paperPrefab = Prefab(ball, ball, typeof(PaperBall), typeof(Collider2D)).GetComponent<Rigidbody2D>();
+            toss.paperPrefab2 = Prefab(name == "paperball" ? "FireBall" : ball + "Fire", ball, typeof(PaperBall), typeof(Collider2D)).GetComponent<Rigidbody2D>();
+            GameObject arrowEnd = new GameObject("arrowEnd");
+            arrowEnd.transform.parent = arrow.transform;
+            arrowEnd.transform.localPosition = new Vector3(0f, 1f, 0f);
+            toss.arrowEnd = arrowEnd.transform;
+            GameObject tap = Add<TapButton>(name + "TapButton").gameObject;
+            arrow.gameObject.SetActive(name == "paperball");
+            tap.SetActive(name == "paperball");
+            typeof(LevelManager).GetField(name + "Shooter").SetValue(manager, arrow.gameObject);
+            typeof(LevelManager).GetField(name + "TapButton").SetValue(manager, tap);
+        }
         PauseScreen pause = Add<PauseScreen>("PauseScreen");
         Engine.Hidden(pause, "thePauseScreen");
         if (isBonusLevel == 1) return pause;

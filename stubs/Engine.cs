@@ -292,12 +292,14 @@ namespace UnityEngine
             frame++;
             realtime += FrameSeconds;
             time += Time.deltaTime;
-            foreach (Component c in Behaviours())
-                if (c.awoken && !c.started && !c.destroyed && c.gameObject.activeInHierarchy)
-                {
-                    c.started = true;
-                    Send(c, "Start");
-                }
+            // A script that a Start shows starts in the same frame, before any Update.
+            for (Component[] due; (due = Behaviours().Where(Due).ToArray()).Length > 0;)
+                foreach (Component c in due)
+                    if (Due(c))
+                    {
+                        c.started = true;
+                        Send(c, "Start");
+                    }
             foreach (GameObject g in world.Where(g => g.activeInHierarchy).ToArray())
                 if (g.GetComponent<Rigidbody2D>() is Rigidbody2D body)
                     g.transform.position = g.transform.position + (Vector3)body.velocity * Time.deltaTime;
@@ -311,6 +313,8 @@ namespace UnityEngine
             }
             EndOfFrame();
         }
+
+        static bool Due(Component c) => c.awoken && !c.started && !c.destroyed && c.gameObject.activeInHierarchy;
 
         static Component[] Behaviours() => world.SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
 

@@ -208,18 +208,20 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool playOnAwake = true;
-        bool playing;
+        bool playing, repeats;
         float end;
 
-        public bool isPlaying => playing && (loop || Engine.realtime < end);
+        // loop repeats the clip that Play started; a one-shot plays once.
+        public bool isPlaying => playing && ((loop && repeats) || Engine.realtime < end);
 
-        public void Play() => Begin(clip, name);
+        public void Play() => Begin(clip, name, true);
 
-        public void PlayOneShot(AudioClip oneShot) => Begin(oneShot, name + ": " + oneShot?.name);
+        public void PlayOneShot(AudioClip oneShot) => Begin(oneShot, name + ": " + oneShot?.name, false);
 
-        void Begin(AudioClip sound, string what)
+        void Begin(AudioClip sound, string what, bool repeats)
         {
             playing = true;
+            this.repeats = repeats;
             end = Engine.realtime + (sound is null ? Engine.BlankSeconds : sound.length);
             Engine.Print("sound", what);
         }

@@ -1,3 +1,4 @@
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
@@ -94,6 +95,9 @@ public class PauseTests : GameTest
         Assert.True(manager.spitBallShooter.activeSelf);
         Assert.True(manager.spitBallSelected.activeSelf);
         Assert.False(manager.paperballShooter.activeSelf);
+        Run("click TapButton.PushButton", "enter Score SpitBall");
+        Assert.Contains("[spawn] SpitBall(Clone)", Lines);
+        Assert.Equal("Score: 1", Find<Score>().scoreText.text);
 
         Play("lvl_09_bonus_mars", ("Current Shooter", 3));
         Assert.Equal(0, Pref("Current Shooter"));
@@ -118,6 +122,8 @@ public class PauseTests : GameTest
         Run("click AudioControl.Play");
         Assert.Contains("[sound] MusicPlayer: clips[6]", Lines);
         Assert.False(audio.max.activeSelf);
+        Run("wait 10");
+        Assert.Equal(3, Lines.Count(l => l.StartsWith("[sound] MusicPlayer: clips")));
         Run("click AudioControl.OpenAudioMenu", "click AudioControl.Stop");
         Assert.Contains("[stop] MusicPlayer", Lines);
         Assert.False(Find<MusicPlayer>().musicOn);
@@ -125,5 +131,6 @@ public class PauseTests : GameTest
         Assert.Matches(@"\[sound\] MusicPlayer: clips\[[1-8]\]", Lines[Lines.Length - 2]);
         Run("load _menu");
         Assert.Equal("[sound] introMusic", System.Array.FindLast(Lines, l => l.Contains("introMusic")));
+        Assert.True(Find<MusicPlayer>().introMusic);
     }
 }

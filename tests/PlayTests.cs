@@ -35,7 +35,7 @@ public class PlayTests : GameTest
     {
         int FramesToBottom(params (string, int)[] prefs)
         {
-            Play("lvl_14_timewarp", prefs);
+            Play("lvl_01_main", prefs);
             Transform arrow = Find<RotateShooter>().transform;
             for (int frame = 1; frame < 300; frame++)
             {
@@ -103,6 +103,7 @@ public class PlayTests : GameTest
         Run("enter MissAndDestroy PaperBall");
         Assert.Equal(0, Pref("OnFireFlames"));
         Assert.False(Find<CanOnFire>().canFireObj.activeSelf);
+        Assert.DoesNotContain("[hide] canFire1Obj", Lines);
     }
 
     [Fact]
