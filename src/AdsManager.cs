@@ -3,8 +3,9 @@
  * manager alive across scene loads. Start initializes the SDK and then, unless the "AdFree" key
  * exists in ObscuredPrefs, loads a bottom banner and an interstitial built from the shared
  * CreateAdRequest. ShowInterstitial counts finished games in static counters and shows an
- * interstitial only every gamesPerInterstitial calls. The banner and interstitial handlers for
- * close and load failure drop the old delegates and build a fresh ad, so one is always pending.
+ * interstitial only every gamesPerInterstitial calls, never when ad-free. The banner and
+ * interstitial handlers for close and load failure drop the old delegates, destroy the old ad and
+ * build a fresh one, so one is always pending.
  * RemoveAds writes the "AdFree" key and destroys the current banner and interstitial.
  */
 using System;
@@ -207,14 +208,15 @@ public class AdsManager : MonoBehaviour
 
     /// <summary>
     /// Every call adds one to both counters. With gamesPerInterstitial = 3, the first two calls
-    /// only count; the third reaches 3, shows the ad if loaded, and resets gameCount to 0.
+    /// only count; the third reaches 3, shows the ad if loaded, and resets gameCount to 0. Once
+    /// "AdFree" exists (no interstitial was made, or RemoveAds destroyed it), calls only count.
     /// </summary>
     public void ShowInterstitial()
     {
         gameCount += 1;
         gameDealCount += 1;
 
-        if(gameCount >= gamesPerInterstitial)
+        if(gameCount >= gamesPerInterstitial && !ObscuredPrefs.HasKey("AdFree"))
         {
             if (interstitial.IsLoaded())
             {
@@ -222,9 +224,11 @@ public class AdsManager : MonoBehaviour
             }
             else
             {
-                // If the ad is not ready, a new one is requested instead. The counter is still
-                // reset below, so the next chance to show comes another gamesPerInterstitial calls
-                // later.
+                // If the ad is not ready, it is dropped and a new one is requested instead. The
+                // counter is still reset below, so the next chance to show comes another
+                // gamesPerInterstitial calls later.
+                UnregisterDelegateForInterstitial();
+                interstitial.Destroy();
                 RequestInterstitial();
             }
             gameCount = 0;
@@ -295,6 +299,8 @@ public class AdsManager : MonoBehaviour
         rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
         rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
         rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStarted;
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
         rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
     }
@@ -304,6 +310,8 @@ public class AdsManager : MonoBehaviour
         rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
         rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
         rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
         rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
     }
@@ -315,12 +323,13 @@ public class AdsManager : MonoBehaviour
     }
 
     /// <summary>
-    /// After a failed load, the old view's handlers are removed and a new banner is built and
-    /// loaded at once. It is the same path HandleAdClosed uses.
+    /// After a failed load, the old view's handlers are removed, the view is destroyed and a new
+    /// banner is built and loaded at once. It is the same path HandleAdClosed uses.
     /// </summary>
     public void HandleAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         UnregisterDelegateForBanner();
+        bannerView.Destroy();
         RequestBanner();
         print("HandleFailedToReceiveAd event received with message: " + args.Message);
     }
@@ -337,6 +346,7 @@ public class AdsManager : MonoBehaviour
     public void HandleAdClosed(object sender, EventArgs args)
     {
         UnregisterDelegateForBanner();
+        bannerView.Destroy();
         RequestBanner();
         print("HandleAdClosed event received");
     }
@@ -355,12 +365,13 @@ public class AdsManager : MonoBehaviour
     }
 
     /// <summary>
-    /// A failed interstitial load unhooks the old object and immediately builds and loads a new
-    /// InterstitialAd.
+    /// A failed interstitial load unhooks and destroys the old object and immediately builds and
+    /// loads a new InterstitialAd.
     /// </summary>
     public void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         UnregisterDelegateForInterstitial();
+        interstitial.Destroy();
         RequestInterstitial();
         print("HandleInterstitialFailedToLoad event received with message: " + args.Message);
     }
@@ -371,12 +382,13 @@ public class AdsManager : MonoBehaviour
     }
 
     /// <summary>
-    /// After the interstitial closes, a new one is created and loaded, so one is pending for the
-    /// next ShowInterstitial that reaches the threshold.
+    /// After the interstitial closes, it is destroyed and a new one is created and loaded, so one
+    /// is pending for the next ShowInterstitial that reaches the threshold.
     /// </summary>
     public void HandleInterstitialClosed(object sender, EventArgs args)
     {
         UnregisterDelegateForInterstitial();
+        interstitial.Destroy();
         RequestInterstitial();
         print("HandleInterstitialClosed event received");
     }

@@ -1,5 +1,6 @@
 // Stand-in for the ad service (GoogleMobileAds), which is not rebuilt here. A request loads a blank
-// ad and raises OnAdLoaded; Show prints the ad and raises opening and closed.
+// ad and raises OnAdLoaded; Show prints the ad and raises opening and closed, and for a rewarded
+// video, between them, started and rewarded (a blank reward).
 using System;
 using UnityEngine;
 
@@ -33,8 +34,11 @@ namespace GoogleMobileAds
             loaded = false;
             Engine.Print("ad", kind + " shown");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
+            Played();
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        protected virtual void Played() { }
 
         public void Destroy()
         {
@@ -105,6 +109,14 @@ namespace GoogleMobileAds.Api
     {
         RewardBasedVideoAd() : base("rewarded video") { }
         public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+        public event EventHandler<EventArgs> OnAdStarted;
+        public event EventHandler<Reward> OnAdRewarded;
         public void LoadAd(AdRequest request, string adUnitId) => Load(adUnitId);
+
+        protected override void Played()
+        {
+            OnAdStarted?.Invoke(this, EventArgs.Empty);
+            OnAdRewarded?.Invoke(this, new Reward { Type = string.Empty });
+        }
     }
 }

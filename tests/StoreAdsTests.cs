@@ -90,7 +90,13 @@ public class StoreAdsTests : GameTest
     public void NoAdsAreRequestedWhenAdFree()
     {
         ObscuredPrefs.SetInt("AdFree", 1);
+        AdsManager.gameCount = 0;
         Run("wait 0.1");
-        Assert.DoesNotContain(Lines, l => l.StartsWith("[ad] banner") || l.StartsWith("[ad] interstitial"));
+        for (int game = 1; game <= 3; game++)
+        {
+            Play("lvl_01_main");
+            Repeat(4, "enter MissAndDestroy PaperBall");
+        }
+        Assert.DoesNotContain(Lines, l => l.StartsWith("[ad] banner") || l.StartsWith("[ad] interstitial") || l.StartsWith("[error]"));
     }
 }
