@@ -275,6 +275,21 @@ public class LevelManager : MonoBehaviour
             spitBallImg.SetActive(false);
             spitBallSelected.SetActive(true);
 
+            moonRockImg.SetActive(true);
+            moonRockSelected.SetActive(false);
+
+            lavaRockImg.SetActive(true);
+            lavaRockSelected.SetActive(false);
+
+            snowBallImg.SetActive(true);
+            snowBallSelected.SetActive(false);
+
+            rockImg.SetActive(true);
+            rockSelected.SetActive(false);
+
+            clockImg.SetActive(true);
+            clockSelected.SetActive(false);
+
             goldenBallImg.SetActive(true);
             goldenBallSelected.SetActive(false);
 
@@ -314,8 +329,23 @@ public class LevelManager : MonoBehaviour
             paperballImg.SetActive(true);
             paperballSelected.SetActive(false);
 
+            spitBallImg.SetActive(true);
+            spitBallSelected.SetActive(false);
+
             moonRockImg.SetActive(false);
             moonRockSelected.SetActive(true);
+
+            lavaRockImg.SetActive(true);
+            lavaRockSelected.SetActive(false);
+
+            snowBallImg.SetActive(true);
+            snowBallSelected.SetActive(false);
+
+            rockImg.SetActive(true);
+            rockSelected.SetActive(false);
+
+            clockImg.SetActive(true);
+            clockSelected.SetActive(false);
 
             goldenBallImg.SetActive(true);
             goldenBallSelected.SetActive(false);
@@ -356,8 +386,23 @@ public class LevelManager : MonoBehaviour
             paperballImg.SetActive(true);
             paperballSelected.SetActive(false);
 
+            spitBallImg.SetActive(true);
+            spitBallSelected.SetActive(false);
+
+            moonRockImg.SetActive(true);
+            moonRockSelected.SetActive(false);
+
             lavaRockImg.SetActive(false);
             lavaRockSelected.SetActive(true);
+
+            snowBallImg.SetActive(true);
+            snowBallSelected.SetActive(false);
+
+            rockImg.SetActive(true);
+            rockSelected.SetActive(false);
+
+            clockImg.SetActive(true);
+            clockSelected.SetActive(false);
 
             goldenBallImg.SetActive(true);
             goldenBallSelected.SetActive(false);
@@ -398,8 +443,23 @@ public class LevelManager : MonoBehaviour
             paperballImg.SetActive(true);
             paperballSelected.SetActive(false);
 
+            spitBallImg.SetActive(true);
+            spitBallSelected.SetActive(false);
+
+            moonRockImg.SetActive(true);
+            moonRockSelected.SetActive(false);
+
+            lavaRockImg.SetActive(true);
+            lavaRockSelected.SetActive(false);
+
             snowBallImg.SetActive(false);
             snowBallSelected.SetActive(true);
+
+            rockImg.SetActive(true);
+            rockSelected.SetActive(false);
+
+            clockImg.SetActive(true);
+            clockSelected.SetActive(false);
 
             goldenBallImg.SetActive(true);
             goldenBallSelected.SetActive(false);
@@ -440,8 +500,23 @@ public class LevelManager : MonoBehaviour
             paperballImg.SetActive(true);
             paperballSelected.SetActive(false);
 
+            spitBallImg.SetActive(true);
+            spitBallSelected.SetActive(false);
+
+            moonRockImg.SetActive(true);
+            moonRockSelected.SetActive(false);
+
+            lavaRockImg.SetActive(true);
+            lavaRockSelected.SetActive(false);
+
+            snowBallImg.SetActive(true);
+            snowBallSelected.SetActive(false);
+
             rockImg.SetActive(false);
             rockSelected.SetActive(true);
+
+            clockImg.SetActive(true);
+            clockSelected.SetActive(false);
 
             goldenBallImg.SetActive(true);
             goldenBallSelected.SetActive(false);
@@ -481,6 +556,21 @@ public class LevelManager : MonoBehaviour
 
             paperballImg.SetActive(true);
             paperballSelected.SetActive(false);
+
+            spitBallImg.SetActive(true);
+            spitBallSelected.SetActive(false);
+
+            moonRockImg.SetActive(true);
+            moonRockSelected.SetActive(false);
+
+            lavaRockImg.SetActive(true);
+            lavaRockSelected.SetActive(false);
+
+            snowBallImg.SetActive(true);
+            snowBallSelected.SetActive(false);
+
+            rockImg.SetActive(true);
+            rockSelected.SetActive(false);
 
             clockImg.SetActive(false);
             clockSelected.SetActive(true);
@@ -639,8 +729,8 @@ public class LevelManager : MonoBehaviour
             goldenBallShooter.SetActive(false);
             goldenBallTapButton.SetActive(false);
 
-            ultraBallImg.SetActive(false);
-            ultraBallSelected.SetActive(false);
+            ultraBallShooter.SetActive(false);
+            ultraBallTapButton.SetActive(false);
         }
     }
 }

@@ -298,7 +298,7 @@ public class RotateShooter : MonoBehaviour
 			yield return new WaitForSeconds(0.02625f);
 			transform.rotation = Quaternion.Euler(0, 0, 0);
 			yield return new WaitForSeconds(0.02625f);
-		}else if (ObscuredPrefs.GetInt("TimeSpeed") == 10){
+		}else{ // TimeSpeed 10, the normal speed, or not set yet
                     			transform.rotation = Quaternion.Euler(0, 0, 0);
                     			yield return new WaitForSeconds(0.035f);
                     			transform.rotation = Quaternion.Euler(0, 0, -5);

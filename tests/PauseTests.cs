@@ -98,11 +98,22 @@ public class PauseTests : GameTest
         Run("click TapButton.PushButton", "enter Score SpitBall");
         Assert.Contains("[spawn] SpitBall(Clone)", Lines);
         Assert.Equal("Score: 1", Find<Score>().scoreText.text);
+        ObscuredPrefs.SetInt("Current Shooter", 2);
+        Run("click LevelManager.ChangeShooter");
+        Assert.True(manager.moonRockSelected.activeSelf);
+        Assert.False(manager.spitBallSelected.activeSelf);
+        Assert.True(manager.spitBallImg.activeSelf);
 
         Play("lvl_09_bonus_mars", ("Current Shooter", 3));
         Assert.Equal(0, Pref("Current Shooter"));
         Assert.True(Find<LevelManager>().paperballShooter.activeSelf);
         Assert.False(Find<LevelManager>().lavaRockShooter.activeSelf);
+        manager = Find<LevelManager>();
+        manager.ultraBallShooter.SetActive(true);
+        manager.ultraBallTapButton.SetActive(true);
+        Run("click LevelManager.BonusLevelDefaultShooter");
+        Assert.False(manager.ultraBallShooter.activeSelf);
+        Assert.False(manager.ultraBallTapButton.activeSelf);
 
         Play("lvl_01_main", ("Into Bonus Level", 1), ("Previous Shooter", 5));
         Assert.Equal(5, Pref("Current Shooter"));
