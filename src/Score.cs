@@ -1044,7 +1044,7 @@ public class Score : MonoBehaviour {
         }
         else if (deathsInARow == 4)
         {
-            activeFailReward = Random.Range(0, whatWasThat.Length);
+            activeFailReward = Random.Range(0, 2);
             if (activeFailReward == 0)
             {
                 whatWasThat[0].Play();
@@ -1069,7 +1069,7 @@ public class Score : MonoBehaviour {
         }
         else if (deathsInARow == 5)
         {
-            activeFailReward = Random.Range(0, whatWasThat.Length);
+            activeFailReward = Random.Range(0, 2);
             if (activeFailReward == 0)
             {
                 whatWasThat[2].Play();
@@ -1317,7 +1317,7 @@ public class Score : MonoBehaviour {
         {
             if (ObscuredPrefs.GetInt("SpitBall ShooterLock") == 1792451)
             {
-                return;
+                // already unlocked
             }
             else
             {
@@ -1334,7 +1334,7 @@ public class Score : MonoBehaviour {
         {
             if (ObscuredPrefs.GetInt("LavaRock ShooterLock") == 86212366)
             {
-                return;
+                // already unlocked
             }
             else
             {
@@ -1351,7 +1351,7 @@ public class Score : MonoBehaviour {
         {
             if (ObscuredPrefs.GetInt("SnowBall ShooterLock") == 2993634)
             {
-                return;
+                // already unlocked
             }
             else
             {
@@ -1368,7 +1368,7 @@ public class Score : MonoBehaviour {
         {
             if (ObscuredPrefs.GetInt("MoonRock ShooterLock") == 96354655)
             {
-                return;
+                // already unlocked
             }
             else
             {
@@ -1385,7 +1385,7 @@ public class Score : MonoBehaviour {
         {
             if (ObscuredPrefs.GetInt("Rock ShooterLock") == 96327499)
             {
-                return;
+                // already unlocked
             }
             else
             {
@@ -1402,7 +1402,7 @@ public class Score : MonoBehaviour {
         {
             if (ObscuredPrefs.GetInt("Clock ShooterLock") == 5629451)
             {
-                return;
+                // already unlocked
             }
             else
             {
@@ -1416,7 +1416,7 @@ public class Score : MonoBehaviour {
 
         if (ObscuredPrefs.GetInt("GoldenBall ShooterLock") == 7634551)
         {
-            return;
+            // already unlocked
         }
         else
         {

@@ -174,13 +174,13 @@ public class Score_BonusLvl : MonoBehaviour
         {
             hotStreakObj.SetActive(true);
             fire.Play();
-            ObscuredPrefs.SetInt("Hot Streak", totalShotsInARow);
+            ObscuredPrefs.SetInt("HotStreak", totalShotsInARow);
         }
         if (totalShotsInARow == 8)
         {
             hotStreakObj.SetActive(true);
             fire.Play();
-            ObscuredPrefs.SetInt("Hot Streak", totalShotsInARow);
+            ObscuredPrefs.SetInt("HotStreak", totalShotsInARow);
         }
         if (lvl == 4 && totalShotsInARow == 3 || lvl == 11 && totalShotsInARow == 3)
         {

@@ -87,8 +87,6 @@ public class SpawnItems : MonoBehaviour
 
             GameObject.FindWithTag("PowerUp").GetComponent<Animator>().SetBool("Expired", isExpired);
             Destroy(itemclone, 0.5f);
-
-            itemIsSpawned =false;
         }
     }
 }

@@ -100,12 +100,12 @@ public class TrashCanController : MonoBehaviour
                 {
                     trashCan.velocity = new Vector3(-moveSpeed, trashCan.velocity.y, 0f);
                 }
+            }
 
-                if (myMissAndDestroy.gameOver)
-                {
-                    movingRight = false;
-                    trashCan.velocity = new Vector3(0f, trashCan.velocity.y, 0f);
-                }
+            if (myMissAndDestroy.gameOver)
+            {
+                movingRight = false;
+                trashCan.velocity = new Vector3(0f, trashCan.velocity.y, 0f);
             }
         }
     }

@@ -49,6 +49,7 @@ public class PlayTests : GameTest
         Assert.Equal(54, FramesToBottom(("Current Shooter", 6), ("TimeSpeed", 10)));
         Assert.Equal(90, FramesToBottom(("Current Shooter", 6), ("TimeSpeed", 75)));
         Assert.Equal(36, FramesToBottom(("Current Shooter", 6), ("TimeSpeed", 222)));
+        Assert.Equal(54, FramesToBottom(("Current Shooter", 6), ("TimeSpeed", 0)));
     }
 
     [Fact]
@@ -160,6 +161,18 @@ public class PlayTests : GameTest
         Assert.Equal(0, Pref("Current Score"));
         Assert.Equal(3, Pref("Paperball Count"));
         Assert.False(score.newHighscorePopup.activeSelf);
+
+        // Each game over says what was that: the fourth miss one of the first two, the fifth one
+        // of the last two.
+        for (int misses = 4; misses <= 5; misses++)
+            for (int game = 0; game < 3; game++)
+            {
+                Play("lvl_01_main", ("ExtraPaperBallHealth", misses == 5 ? 43965 : 0), ("Paperball Count", misses - 1));
+                Repeat(misses, "enter MissAndDestroy PaperBall");
+                string[] sounds = Lines.Skip(Array.LastIndexOf(Lines, "[scene] lvl_01_main")).Where(l => l.StartsWith("[sound] whatWasThat")).ToArray();
+                Assert.Single(sounds);
+                Assert.Contains(sounds[0], misses == 4 ? new[] { "[sound] whatWasThat[0]", "[sound] whatWasThat[1]" } : new[] { "[sound] whatWasThat[2]", "[sound] whatWasThat[3]" });
+            }
     }
 
     [Fact]
