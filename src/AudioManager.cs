@@ -84,10 +84,10 @@ public class AudioManager : MonoBehaviour
     }
 
     //Controls master vocal volume in Main Menu panel. 
-    public void SetVocalVolume(float VocalVolume)
+    public void SetVocalVolume(float vocalVolume)
     {
-        masterMixer.SetFloat("vocalVol", VocalVolume);
-        ObscuredPrefs.SetFloat("vocalVol", VocalVolume);
+        masterMixer.SetFloat("vocalVol", vocalVolume);
+        ObscuredPrefs.SetFloat("vocalVol", vocalVolume);
         ObscuredPrefs.Save();
     }
 

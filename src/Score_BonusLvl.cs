@@ -184,9 +184,9 @@ public class Score_BonusLvl : MonoBehaviour
         }
         if (lvl == 4 && totalShotsInARow == 3 || lvl == 11 && totalShotsInARow == 3)
         {
-            GameObject alenSpawn = Instantiate(alien, new Vector3(0.467f, 2.860f, 000), Quaternion.identity);
+            GameObject alienSpawn = Instantiate(alien, new Vector3(0.467f, 2.860f, 000), Quaternion.identity);
             alienSound.Play();
-            Destroy(alenSpawn, 5);
+            Destroy(alienSpawn, 5);
         }
         if (lvl == 5 && totalShotsInARow == 11 || lvl == 8 && totalShotsInARow == 11)
         {
